@@ -97,20 +97,37 @@ public static class Anfitrion
         return ((int)s.x).ToString(CultureInfo.InvariantCulture) + " " + ((int)s.y).ToString(CultureInfo.InvariantCulture);
     }
 
-    static void Recorrer(Transform t, System.Text.StringBuilder sb)
+    static void Recorrer(Transform t, System.Text.StringBuilder sb, bool dentroDeBoton = false)
     {
         GameObject go = t.gameObject;
-        if (!go.activeInHierarchy) return;
         string nombre = go.name;
+        // The title's letter pieces are listed apart, with where they are.
+        if (!go.activeInHierarchy || nombre == "SubTitleMinigame") return;
         if (nombre.StartsWith("panel") || nombre.StartsWith("pantalla") || nombre.StartsWith("conclusion")) sb.AppendLine("== " + nombre + " ==");
         Button boton = go.GetComponent<Button>();
-        if (boton != null && boton.interactable) sb.AppendLine("  [" + nombre + "]");
+        bool tocable = boton != null && boton.interactable;
+        if (tocable) sb.AppendLine("  [" + nombre + "]" + Textos(t));
         Text texto = go.GetComponent<Text>();
-        if (texto != null && texto.enabled && texto.text.Length > 0) sb.AppendLine("  " + nombre + ": " + texto.text.Replace("\n", " / "));
+        if (!dentroDeBoton && Visible(texto)) sb.AppendLine("  " + nombre + ": " + texto.text.Replace("\n", " / "));
         Image imagen = go.GetComponent<Image>();
         if (imagen != null && imagen.enabled && imagen.sprite != null) sb.AppendLine("  (image " + nombre + ": " + imagen.sprite.name + ")");
         InputField campo = go.GetComponent<InputField>();
         if (campo != null) sb.AppendLine("  <" + nombre + ": " + campo.text + ">");
-        for (int i = 0; i < t.childCount; i++) Recorrer(t.GetChild(i), sb);
+        for (int i = 0; i < t.childCount; i++) Recorrer(t.GetChild(i), sb, dentroDeBoton || tocable);
+    }
+
+    static bool Visible(Text texto) => texto != null && texto.enabled && texto.text.Length > 0 && texto.gameObject.activeInHierarchy;
+
+    /// <summary>The texts a button shows, each with its name, e.g. " letraPista3=C huecoLetra3=C".</summary>
+    static string Textos(Transform t)
+    {
+        string textos = "";
+        for (int i = 0; i < t.childCount; i++)
+        {
+            Text texto = t.GetChild(i).GetComponent<Text>();
+            if (Visible(texto)) textos += " " + texto.name + "=" + texto.text.Replace("\n", " / ");
+            if (t.GetChild(i).GetComponent<Button>() == null) textos += Textos(t.GetChild(i));
+        }
+        return textos;
     }
 }

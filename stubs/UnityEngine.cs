@@ -28,7 +28,7 @@ namespace UnityEngine
 
     public class Object
     {
-        public string name;
+        public virtual string name { get; set; }
         internal bool destruido;
 
         // As in Unity, a destroyed object compares equal to null.
@@ -112,6 +112,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
+        public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public T GetComponentInChildren<T>() where T : Component => transform.GetComponentInChildren<T>();
         internal Component Copiar() => (Component)MemberwiseClone();
