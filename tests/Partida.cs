@@ -51,11 +51,30 @@ public abstract class Partida : IDisposable
         PlayerPrefs.SetInt(clave, valor);
     }
 
+    /// <summary>Every image's name, pack by pack, as the files lie in Resources/AllPacks.</summary>
+    protected static readonly string[] Imagenes = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", "AllPacks"), "*", SearchOption.AllDirectories)
+        .OrderBy(f => f, StringComparer.Ordinal).Select(Path.GetFileNameWithoutExtension).ToArray();
+
+    protected static Juego J => Go("GameController").GetComponent<Juego>();
+    protected static GameData D => Go("GameController").GetComponent<GameData>();
     protected static GameObject Go(string nombre) => GameObject.Find(nombre);
     protected static bool Visible(string nombre) => Go(nombre) != null;
     protected static string Texto(string nombre) => Go(nombre).GetComponent<Text>().text;
     protected static void Tap(string nombre) => Assert.True(Motor.Pulsar(Go(nombre)), "cannot tap " + nombre);
     protected static void Esperar(float segundos) => Motor.Esperar(segundos);
+    protected static void Escape() => Motor.Tecla(KeyCode.Escape);
+    protected static int Pistas => int.Parse(J.textoPistasRestantes.text);
+
+    /// <summary>From the title to level i of pack p.</summary>
+    protected static void AbrirNivel(int pack, int nivel)
+    {
+        Tap("botonStart");
+        Tap("pack" + pack);
+        Tap("nivel" + nivel);
+    }
+
+    /// <summary>The grid position of an image in the open pack.</summary>
+    protected static int Posicion(string imagen) => Enumerable.Range(0, 30).First(i => J.botonesNiveles[i].sprite.name == imagen);
 
     protected static string Imagen => Go("imagenGrandeParaJugar").GetComponent<Image>().sprite.name;
 
