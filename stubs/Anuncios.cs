@@ -77,11 +77,17 @@ namespace DemiumGames.AdMobManager
             foreach (Action callback in alCargarVideo.ToArray()) callback();
         }
 
-        /// <summary>Uses up the ready video: onRewarded, then onClosed. Nothing happens without one.</summary>
+        /// <summary>Uses up the ready video; when it has played (the next frame), onRewarded, then onClosed. Nothing happens without one.</summary>
         public void ShowVideoAd(Action onClosed, Action onRewarded)
         {
             if (!videoListo) return;
             videoListo = false;
+            StartCoroutine(VideoVisto(onClosed, onRewarded));
+        }
+
+        IEnumerator VideoVisto(Action onClosed, Action onRewarded)
+        {
+            yield return null;
             Debug.Log("[Ads] rewarded video watched");
             onRewarded();
             onClosed();
