@@ -281,7 +281,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => Poner(key, value);
         public static void SetString(string key, string value) => Poner(key, value);
         public static bool HasKey(string key) => Datos.ContainsKey(key);
-        public static void DeleteAll() { datos = new Dictionary<string, object>(); File.Delete(Ruta); }
     }
 
     public class Sprite : Object { }
@@ -380,13 +379,12 @@ namespace UnityEngine
         public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
     }
 
-    /// <summary>No sound device here: a source only keeps its settings and counts its plays.</summary>
+    /// <summary>No sound device here: a source only keeps its settings.</summary>
     public class AudioSource : Behaviour
     {
         public float volume = 1f;
         public float pitch = 1f;
-        public int reproducciones;
-        public void Play() => reproducciones++;
+        public void Play() { }
     }
 
     /// <summary>Keeps its parameters and the last state played; nothing is drawn here.</summary>
@@ -395,7 +393,6 @@ namespace UnityEngine
         readonly Dictionary<string, bool> booleanos = new Dictionary<string, bool>();
         public string estado;
         public void SetBool(string name, bool value) => booleanos[name] = value;
-        public bool GetBool(string name) => booleanos.TryGetValue(name, out bool v) && v;
         public void Play(string stateName) => estado = stateName;
     }
 
@@ -427,7 +424,6 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color red => new Color(1, 0, 0);
         public static Color white => new Color(1, 1, 1);
-        public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 
     public struct Rect
@@ -440,7 +436,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
         public static float Distance(Vector2 a, Vector2 b) => (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
