@@ -39,7 +39,7 @@ public static class Anfitrion
                     float[] n = Numeros(linea, 4);
                     if (n == null) break;
                     Motor.RatonAbajo(n[0], n[1]);
-                    for (int i = 1; i <= 5; i++) Motor.RatonMover(n[0] + (n[2] - n[0]) * i / 5f, n[1] + (n[3] - n[1]) * i / 5f);
+                    for (int i = 1; i <= 10; i++) Motor.RatonMover(n[0] + (n[2] - n[0]) * i / 10f, n[1] + (n[3] - n[1]) * i / 10f);
                     Motor.RatonArriba();
                     break;
                 case "click":
