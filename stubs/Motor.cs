@@ -28,12 +28,12 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by scripts; each is printed too, and the frame goes on, as in Unity.</summary>
         public static readonly List<Exception> Errores = new List<Exception>();
 
-        /// <summary>Empties the scene, time, input and cached PlayerPrefs (read again from UNITY_PREFS).</summary>
+        /// <summary>Empties the scene, time, input and cached PlayerPrefs (read again from UNITY_PREFS); Errores is kept.</summary>
         public static void Reiniciar()
         {
             foreach (GameObject go in objetos) go.destruido = true;
             foreach (MonoBehaviour m in comportamientos) m.destruido = true;
-            objetos.Clear(); comportamientos.Clear(); invocaciones.Clear(); corrutinas.Clear(); Errores.Clear();
+            objetos.Clear(); comportamientos.Clear(); invocaciones.Clear(); corrutinas.Clear();
             cargado = false; marco = 0;
             Time.time = 0; Time.deltaTime = 0;
             Input.teclas.Clear(); Input.abajo = Input.pulsado = Input.arriba = false;

@@ -22,6 +22,7 @@ public abstract class Partida : IDisposable
 
     protected Partida()
     {
+        Motor.Errores.Clear();
         File.Delete(prefs);
         Environment.SetEnvironmentVariable("UNITY_PREFS", prefs);
         TcpListener libre = new TcpListener(IPAddress.Loopback, 0);
