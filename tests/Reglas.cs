@@ -249,6 +249,15 @@ public class Reglas : Partida
     }
 
     [Fact]
+    public void RatePromptIsReArmedFiveDaysAfterItWasShown()
+    {
+        Guardar("avisoPedirRateYaMostrado", 1);
+        Guardar("ultimoDiaPedidoRate", DateTime.Now.DayOfYear - 5);
+        Arrancar();
+        Assert.Equal(0, PlayerPrefs.GetInt("avisoPedirRateYaMostrado"));
+    }
+
+    [Fact]
     public void DailyGiftOnADayChangeClosingGives5WatchingGives10More()
     {
         DateTime ayer = DateTime.Now.AddDays(-1);

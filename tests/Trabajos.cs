@@ -212,6 +212,8 @@ public class Trabajos : Partida
     public void J10_RatePromptAfter12SolvesShareAndEmail()
     {
         Arrancar();
+        Tap("botonRate");
+        Assert.Contains("[Analytics] RateBotoncito", salida.ToString());
         AbrirNivel(0, 0);
         Tap("botonShare");
         Assert.Contains("[Share] I'm stucked at this level", salida.ToString());
