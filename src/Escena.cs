@@ -49,14 +49,12 @@ public static class Escena
         return Nuevo(nombre, padre).AddComponent<AudioSource>();
     }
 
-    static InputField Campo(string nombre, Transform padre, int limite, Text texto, Text placeholder)
+    /// <summary>Un campo de texto con su texto visible de hijo.</summary>
+    static InputField Campo(string nombre, Transform padre, int limite, string nombreTexto)
     {
         InputField campo = Nuevo(nombre, padre).AddComponent<InputField>();
         campo.characterLimit = limite;
-        campo.textComponent = texto ?? Texto(nombre + "Texto", campo.transform);
-        campo.placeholder = placeholder;
-        if (texto != null) texto.transform.SetParent(campo.transform);
-        if (placeholder != null) placeholder.transform.SetParent(campo.transform);
+        campo.textComponent = Texto(nombreTexto, campo.transform);
         return campo;
     }
 
@@ -162,7 +160,7 @@ public static class Escena
         // CÓDIGO SECRETO
         Transform codigo = secretCode.panelCodigo.transform;
         gameData.cabeceraCodigo = Texto("cabeceraCodigo", codigo);
-        secretCode.inputText = Campo("inputCodigo", codigo, 0, null, null);
+        secretCode.inputText = Campo("inputCodigo", codigo, 0, "inputCodigoTexto");
         Boton("botonVerificarCodigo", codigo, secretCode.VerificarCodigo);
         Boton("botonCerrarCodigo", codigo, secretCode.BotonCerrarPanel);
         secretCode.conclusion = Nuevo("conclusion", codigo, false);
@@ -334,10 +332,12 @@ public static class Escena
         Transform aviso1 = juego.pantallaAvisoNick1.transform;
         gameData.weFoundABraveGamer = Texto("weFoundABraveGamer", aviso1);
         gameData.weHighlyRecomendTwitterName = Texto("weHighlyRecomendTwitterName", aviso1);
-        juego.textoNick = Texto("textoNick", aviso1);
-        gameData.enterNickNamePlaceHolder = Texto("enterNickNamePlaceHolder", aviso1);
+        InputField campoNick = Campo("inputNick", aviso1, 15, "textoNick");
+        juego.textoNick = campoNick.textComponent;
+        gameData.enterNickNamePlaceHolder = Texto("enterNickNamePlaceHolder", campoNick.transform);
+        campoNick.placeholder = gameData.enterNickNamePlaceHolder;
         juego.cajetinNick = gameData.enterNickNamePlaceHolder;
-        Campo("inputNick", aviso1, 15, juego.textoNick, gameData.enterNickNamePlaceHolder).onValueChanged.AddListener(texto => juego.DetectarSiYaPusoNick());
+        campoNick.onValueChanged.AddListener(texto => juego.DetectarSiYaPusoNick());
         juego.botonAceptarNick1 = Boton("botonAceptarNick1", aviso1, () => juego.PasarVentanaNick(2));
         juego.botonAceptarNick1.interactable = false;
         Boton("botonCerrarAvisoNick1", aviso1, () => juego.PasarVentanaNick(0));
