@@ -74,6 +74,18 @@ public abstract class Partida : IDisposable
         Tap("nivel" + nivel);
     }
 
+    /// <summary>From the title, through the options, types a secret code and verifies it.</summary>
+    protected static void Canjear(string codigo)
+    {
+        if (!Visible("panelCodigo"))
+        {
+            Tap("botonOpciones");
+            Tap("botonCodigo");
+        }
+        Go("inputCodigo").GetComponent<InputField>().text = codigo;
+        Tap("botonVerificarCodigo");
+    }
+
     /// <summary>The grid position of an image in the open pack.</summary>
     protected static int Posicion(string imagen) => Enumerable.Range(0, 30).First(i => J.botonesNiveles[i].sprite.name == imagen);
 

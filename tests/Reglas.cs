@@ -154,25 +154,17 @@ public class Reglas : Partida
         Assert.Equal(new[] { "BIENVENIDO", "NAVIDAD" }, codigos.listaTextos);
         Assert.Equal(new[] { 10, 25 }, codigos.listaRewards);
 
-        Tap("botonOpciones");
-        Tap("botonCodigo");
-        InputField campo = Go("inputCodigo").GetComponent<InputField>();
-        campo.text = "nada";
-        Tap("botonVerificarCodigo");
+        Canjear("nada");
         Assert.True(Visible("conclusionDenied"));
         Assert.False(Visible("conclusionVerified"));
 
-        campo.text = "Bienvenido";
-        Tap("botonVerificarCodigo");
+        Canjear("Bienvenido");
         Assert.Equal("You've recieved 10 hints!", Texto("conclusionVerifiedTexto"));
         Escape();
         Esperar(3f);
         Assert.Equal(20, Pistas);
 
-        Tap("botonOpciones");
-        Tap("botonCodigo");
-        campo.text = "BIENVENIDO";
-        Tap("botonVerificarCodigo");
+        Canjear("BIENVENIDO");
         Assert.True(Visible("conclusionRedeemed"));
         Assert.Equal("Already redeemed", Texto("conclusionRedeemedTexto"));
         Tap("botonCerrarConclusion");
@@ -186,10 +178,7 @@ public class Reglas : Partida
         Environment.SetEnvironmentVariable("UNITY_WWW_BASE", "http://127.0.0.1:1");
         Arrancar();
         Esperar(0.5f);
-        Tap("botonOpciones");
-        Tap("botonCodigo");
-        Go("inputCodigo").GetComponent<InputField>().text = "NAVIDAD";
-        Tap("botonVerificarCodigo");
+        Canjear("NAVIDAD");
         Assert.True(Visible("conclusionDenied"));
 
         Tap("botonCerrarCodigo");

@@ -269,10 +269,7 @@ public class Trabajos : Partida
     {
         Arrancar();
         Esperar(0.5f);
-        Tap("botonOpciones");
-        Tap("botonCodigo");
-        Go("inputCodigo").GetComponent<InputField>().text = "navidad";
-        Tap("botonVerificarCodigo");
+        Canjear("navidad");
 
         Assert.True(Visible("conclusionVerified"));
         Assert.Equal("You've recieved 25 hints!", Texto("conclusionVerifiedTexto"));
