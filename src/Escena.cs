@@ -246,6 +246,7 @@ public static class Escena
         // 27 huecos en 3 filas de 9: cada hueco es un botón con letraPista de hijo 0 y huecoLetra de hijo 1
         juego.huecoLetra = new Text[27];
         juego.letraPista = new Text[27];
+        juego.objetoGuion = new RectTransform[2];
         for (int fila = 0; fila < 3; fila++)
         {
             Transform filaHuecos = Nuevo("filaHuecos" + fila, nivel).transform;
@@ -258,11 +259,8 @@ public static class Escena
                 juego.letraPista[i] = Texto("letraPista" + i, hueco.transform);
                 juego.huecoLetra[i] = Texto("huecoLetra" + i, hueco.transform);
             }
-        }
-        juego.objetoGuion = new RectTransform[2];
-        for (int i = 0; i < 2; i++)
-        {
-            juego.objetoGuion[i] = (RectTransform)Imagen("objetoGuion" + i, nivel, false).transform;
+            // el guion de una fila se coloca en coordenadas de su fila (la del hueco que lo precede)
+            if (fila < 2) juego.objetoGuion[fila] = (RectTransform)Imagen("objetoGuion" + fila, filaHuecos, false).transform;
         }
         juego.letrasElegibles = new Text[21];
         for (int i = 0; i < 21; i++)

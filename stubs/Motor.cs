@@ -157,8 +157,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A finger on a button (the GameObject or the nearest parent with a Button): down for one frame, then up,
-        /// when the button, selected in the EventSystem, runs its onClick. False when it cannot be tapped.
+        /// A finger on a button (the GameObject or the nearest parent with a Button), at its point on the screen:
+        /// down for one frame, then up, when the button, selected in the EventSystem, runs its onClick.
+        /// False when it cannot be tapped.
         /// </summary>
         public static bool Pulsar(GameObject go)
         {
@@ -166,6 +167,7 @@ namespace UnityEngine
             while (t != null && t.GetComponent<Button>() == null) t = t.parent;
             Button boton = t?.GetComponent<Button>();
             if (boton == null || !boton.gameObject.activeInHierarchy || !boton.interactable) return false;
+            if (Camera.main != null) Input.mousePosition = Camera.main.WorldToScreenPoint(boton.transform.position);
             Input.abajo = Input.pulsado = true;
             Fotograma();
             Input.pulsado = false;

@@ -62,7 +62,9 @@ public class Reglas : Partida
         Assert.Equal("COUNTER-STRIKE", Titulo);
         Assert.Equal("_______.." + "______..." + ".........", Slots);
         Assert.True(Visible("objetoGuion0"));
-        Assert.Equal(6 * 80f + 60f, J.objetoGuion[0].localPosition.x);
+        Vector3 hueco = J.huecoLetra[6].transform.parent.position, guion = J.objetoGuion[0].position;
+        Assert.Equal(hueco.x + 60f, guion.x, 3);
+        Assert.Equal(hueco.y, guion.y, 3);
 
         Escribir(Respuesta);
         Assert.Equal(1, PlayerPrefs.GetInt("1_COUNTER STRIKE"));

@@ -307,6 +307,10 @@ public class Trabajos : Partida
         Assert.True(Visible("botonOpciones"));
         Vector3 movida = Camera.main.WorldToScreenPoint(toy.listaLetras[0].position);
         Assert.Equal(q.y - 200, movida.y, 1);
+        // a tap puts the finger on its button, not on the piece last dragged
+        Tap("botonHallOfFame");
+        Tap("botonCerrarAvisoNick1");
+        Assert.Equal(4, toy.listaLetras.Count);
 
         Esperar(0.5f);
         for (int i = 0; i < 2; i++) { Motor.RatonAbajo(movida.x, movida.y); Motor.RatonArriba(); }
