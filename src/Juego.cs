@@ -1028,7 +1028,7 @@ public class Juego : MonoBehaviour
         objetoGuion[linea].gameObject.SetActive(true);
         if (linea == 0)
         {
-            for (int j = 0; j < 9; j++)
+            for (int j = 0; j <= 9; j++)
             {
                 // Scans back from slot 9 to the last visible slot on line 0. The dash goes 60
                 // units to its right.
@@ -1041,7 +1041,7 @@ public class Juego : MonoBehaviour
         }
         else if (linea == 1)
         {
-            for (int j = 0; j < 9; j++)
+            for (int j = 0; j <= 9; j++)
             {
                 if (huecoLetra[18 - j].transform.parent.gameObject.activeSelf)
                 {

@@ -58,6 +58,7 @@ public class Reglas : Partida
     [Fact]
     public void HyphenDrawsADashAfterTheFirstLine()
     {
+        Guardar("estrellasNecesariasPorPack15", 0);
         AbrirImagen(1, "1_COUNTER STRIKE");
         Assert.Equal("COUNTER-STRIKE", Titulo);
         Assert.Equal("_______.." + "______..." + ".........", Slots);
@@ -68,6 +69,17 @@ public class Reglas : Partida
 
         Escribir(Respuesta);
         Assert.Equal(1, PlayerPrefs.GetInt("1_COUNTER STRIKE"));
+
+        // With one letter before the hyphen, the dash follows slot 0 rather than keeping its last place.
+        Esperar(2f);
+        Escape();
+        Tap("botonBack");
+        Tap("pack15");
+        Tap("nivel" + Posicion("1_F-ZERO"));
+        hueco = J.huecoLetra[0].transform.parent.position;
+        guion = J.objetoGuion[0].position;
+        Assert.Equal(hueco.x + 60f, guion.x, 3);
+        Assert.Equal(hueco.y, guion.y, 3);
     }
 
     [Fact]
