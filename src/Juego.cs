@@ -196,6 +196,9 @@ public class Juego : MonoBehaviour
         AdMobManager.Instance.LoadVideo();
         AdMobManager.Instance.LoadInter();
         AdMobManager.Instance.SetOnBannerLoaded(() => { PonerBannerSize(); });
+        // The ad check runs before the start-up callback is set, so the callback it sets while the
+        // video is loading does not replace this one, which calls CheckForAds too.
+        StartCoroutine("CheckForAdsCoroutine");
         // Every time a rewarded video finishes loading, the ad buttons are refreshed and the daily
         // bonus panel opens if it is due.
         AdMobManager.Instance.SetOnRewardLoaded(() =>
@@ -207,7 +210,6 @@ public class Juego : MonoBehaviour
                 OpenRewardPistasX4();
             }
         });
-        StartCoroutine("CheckForAdsCoroutine");
     }
 
     void Update()
@@ -336,9 +338,10 @@ public class Juego : MonoBehaviour
     void ActualizarPedirRate()
     {
         int ultimaFechaPedir = PlayerPrefs.GetInt("ultimoDiaPedidoRate", -5);
-        // The rate prompt is re-armed 5 days after it was last shown, wrapped at 365. The default
-        // of -5 gives 0, so a fresh install always passes. A last day of 363 gives a target of 3.
-        if (System.DateTime.Now.DayOfYear >= (ultimaFechaPedir + 5) % 365)
+        // The rate prompt is re-armed 5 days after it was last shown; a day of the year below the
+        // last one is in the next year. The default of -5 gives 0, so a fresh install always
+        // passes. A last day of 363 is passed on day 3 of the next year.
+        if ((System.DateTime.Now.DayOfYear < ultimaFechaPedir ? System.DateTime.Now.DayOfYear + 365 : System.DateTime.Now.DayOfYear) >= ultimaFechaPedir + 5)
         {
             PlayerPrefs.SetInt("avisoPedirRateYaMostrado", 0);
         }
@@ -950,7 +953,7 @@ public class Juego : MonoBehaviour
             {
                 huecoLetra[i + numeroDeInterlineado].transform.parent.gameObject.SetActive(false);
             }
-            else if (solucionEnArrayStrings[i + huecoLetraAumentado] == " " || solucionEnArrayStrings[i + huecoLetraAumentado] == "-")
+            else if (solucionEnArrayStrings[i + huecoLetraAumentado] == " " || solucionEnArrayStrings[i + huecoLetraAumentado] == "-" || solucionEnArrayStrings[i + huecoLetraAumentado] == "/")
             {
                 // A hyphen within the first 9 characters draws the dash after line 0, and within
                 // 18 after line 1. The third line has no dash object.
@@ -965,6 +968,13 @@ public class Juego : MonoBehaviour
                 else if (solucionEnArrayStrings[i + huecoLetraAumentado] == "-" && i + huecoLetraAumentado <= 27)
                 {
                     Debug.Log("ERROR, GUION EN ULTIMA LINEA");
+                }
+                // In a run of separators, such as " - ", only the last one moves on to the next
+                // word; the others just leave their slot empty.
+                if (" -/".Contains(solucionEnArrayStrings[i + huecoLetraAumentado + 1]))
+                {
+                    huecoLetra[i + numeroDeInterlineado].transform.parent.gameObject.SetActive(false);
+                    continue;
                 }
                 desvioEspacio++;
                 // If the next word plus its separator does not fit on the current line, the
@@ -1287,7 +1297,9 @@ public class Juego : MonoBehaviour
 
     IEnumerator PonerLetrasEnVerde()
     {
-        for (int i = 0; i < huecoLetraDisponible.Length; i++)
+        // Another level loaded meanwhile has slots of its own: the animation ends there.
+        Text[] huecosResueltos = huecoLetraDisponible;
+        for (int i = 0; i < huecosResueltos.Length && huecosResueltos == huecoLetraDisponible; i++)
         {
             huecoLetraDisponible[i].transform.localScale = Vector3.one * 1.2f;
             huecoLetraDisponible[i].transform.parent.transform.rotation = Quaternion.Euler(Vector3.back * 10f);
@@ -1295,8 +1307,8 @@ public class Juego : MonoBehaviour
             huecoLetraDisponible[i].color = colorVerde;
             letraPista[i].enabled = false;
             yield return new WaitForSeconds(0.03f);
-            huecoLetraDisponible[i].transform.localScale = Vector3.one * 1f;
-            huecoLetraDisponible[i].transform.parent.transform.rotation = Quaternion.Euler(Vector3.zero);
+            huecosResueltos[i].transform.localScale = Vector3.one * 1f;
+            huecosResueltos[i].transform.parent.transform.rotation = Quaternion.Euler(Vector3.zero);
         }
 
         PonerAnuncioCorto();

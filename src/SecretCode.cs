@@ -115,6 +115,7 @@ public class SecretCode : MonoBehaviour {
     public void BotonCerrarPanel() {
         sfxClock.Play();
         panelCodigo.gameObject.SetActive(false);
+        if (conclusion.activeSelf) { CerrarVerificacion(); } //como CerrarPanelCodigo: los regalos del código no se pierden
         conclusion.SetActive(false);
     }
 

@@ -75,15 +75,17 @@ public class SubTitleMinigame : MonoBehaviour {
                 offset = listaLetras[i].position - v3pos;  //me guardo el offset entre la pieza que quiero mover y donde he tocado
 
                 dragStartingPoint = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100f));  //guardo la posicion inicial del toque para la comprovacion del swipe de modificar o borrar
-
-                // A second press on the same index within 0.3 s arms duplication. SoltarPieza then
-                // duplicates only if the release comes within 0.2 s of that press.
-                if (Time.time - lastClickTime < 0.3f && lastClickLetter == piezaSeleccionada) {
-                    preparadoParaDuplicar = true;
-                }
-                lastClickTime = Time.time;
-                lastClickLetter = piezaSeleccionada;
             }
+        }
+
+        // Only the nearest piece counts. A second press on the same index within 0.3 s arms
+        // duplication. SoltarPieza then duplicates only if the release comes within 0.2 s of that press.
+        if (piezaSeleccionada != -1) {
+            if (Time.time - lastClickTime < 0.3f && lastClickLetter == piezaSeleccionada) {
+                preparadoParaDuplicar = true;
+            }
+            lastClickTime = Time.time;
+            lastClickLetter = piezaSeleccionada;
         }
     }
 
@@ -127,6 +129,9 @@ public class SubTitleMinigame : MonoBehaviour {
     }
     void TirarABasura()
     {        
+        // A piece still bouncing from a duplication may be the one thrown away: the bounce ends here.
+        foreach (RectTransform letraLista in listaLetras) { letraLista.localScale = Vector3.one; }
+        StopCoroutine("AnimacionPiezasDuplicadas");
         Destroy(listaLetras[piezaSeleccionada].gameObject);  //borramos la letra del grafico
         // Removing shifts every later piece's index down by one.
         listaLetras.RemoveAt(piezaSeleccionada);  //quitamos la letra de la lista
@@ -164,6 +169,8 @@ public class SubTitleMinigame : MonoBehaviour {
         listaLetras[listaLetras.Count - 1].localScale = Vector3.one;  //inicializar escala a 1
 
 
+        // The running animation is cut short, so its pair goes back to scale 1 first.
+        foreach (RectTransform letraLista in listaLetras) { letraLista.localScale = Vector3.one; }
         StopCoroutine("AnimacionPiezasDuplicadas");
         // The coroutine treats the last list element as the copy, so the Add must come before this
         // call.

@@ -83,6 +83,39 @@ public class Reglas : Partida
     }
 
     [Fact]
+    public void SeparatorRunsAndSlashesLeaveEmptySlots()
+    {
+        Arrancar();
+        GameContainer juegos = Go("GameController").GetComponent<GameContainer>();
+        juegos.gameList["ARMS"].ENtitle = "AR - MS";
+        juegos.gameList["INAZUMA ELEVEN"].ENtitle = "INAZUMA/ELEVEN";
+        Tap("botonStart");
+        Tap("pack0");
+        Tap("nivel" + Posicion("1_ARMS"));
+        Assert.Equal("__...__.." + "........." + ".........", Slots);
+        Escribir(Respuesta);
+        Assert.Equal(1, PlayerPrefs.GetInt("1_ARMS"));
+
+        Escape();
+        Tap("nivel" + Posicion("1_INAZUMA ELEVEN"));
+        Assert.Equal("_______.." + "______..." + ".........", Slots);
+        Escribir(Respuesta);
+        Assert.Equal(1, PlayerPrefs.GetInt("1_INAZUMA ELEVEN"));
+    }
+
+    [Fact]
+    public void LeavingRightAfterASolveEndsItsGreenLetters()
+    {
+        AbrirImagen(0, "1_THE BINDING OF ISAAC");
+        Escribir(Respuesta);
+        Esperar(0.3f);
+        Escape();
+        Tap("nivel" + Posicion("1_ARMS"));
+        Esperar(1f);
+        Assert.All(J.huecoLetra, t => Assert.Equal(Vector3.one, t.transform.localScale));
+    }
+
+    [Fact]
     public void WrongAnswerTurnsRedAndAReturnedLetterGoesBack()
     {
         Arrancar();
@@ -184,6 +217,12 @@ public class Reglas : Partida
         Tap("botonCerrarConclusion");
         Esperar(3f);
         Assert.Equal(20, Pistas);
+
+        // Closing the whole panel over a verified code still gives its hints.
+        Canjear("NAVIDAD");
+        Tap("botonCerrarCodigo");
+        Esperar(6f);
+        Assert.Equal(45, Pistas);
     }
 
     [Fact]

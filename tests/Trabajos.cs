@@ -323,6 +323,12 @@ public class Trabajos : Partida
         Motor.RatonArriba();
         Assert.Equal(4, toy.listaLetras.Count);
         Assert.DoesNotContain(toy.listaLetras, l => l.GetComponentInChildren<Text>().text == "U");
+
+        // A double tap between the piece and its copy, nearer the copy, duplicates the copy.
+        Esperar(0.5f);
+        Vector3 entre = Camera.main.WorldToScreenPoint(toy.listaLetras[0].position * 0.4f + toy.listaLetras[3].position * 0.6f);
+        for (int i = 0; i < 2; i++) { Motor.RatonAbajo(entre.x, entre.y); Motor.RatonArriba(); }
+        Assert.Equal(5, toy.listaLetras.Count);
     }
 
     [Fact]
