@@ -615,12 +615,12 @@ public class Juego : MonoBehaviour
             for (int j = 0; j < imagenesPacks.GetLength(1); j++)
             {
                 //Cargamos el save de cada imagen, si no existe asignamos el numero 0
-                int a = PlayerPrefs.GetInt(imagenesPacks[i, j].name, 0);
+                int estrellaGuardada = PlayerPrefs.GetInt(imagenesPacks[i, j].name, 0);
                 // If a name appears twice, only its first slot is loaded. The duplicate's grid
                 // cell keeps whatever value it already had.
                 if (!levelSaves.ContainsKey(imagenesPacks[i, j].name))
                 {
-                    levelSaves.Add(imagenesPacks[i, j].name, a);
+                    levelSaves.Add(imagenesPacks[i, j].name, estrellaGuardada);
                     levelSaveslist.Add(imagenesPacks[i, j].name);
                     savesEstrellasGrid[i, j] = PlayerPrefs.GetInt(imagenesPacks[i, j].name, 0);
                 }
@@ -1420,18 +1420,18 @@ public class Juego : MonoBehaviour
     void RepetirRandom(string letrasTotales, int huecoModificandose)
     {
         int longitudLetrasTotales = letrasTotales.Length;
-        int potencialNumeroEnos = UnityEngine.Random.Range(0, longitudLetrasTotales);
+        int potencialNumero = UnityEngine.Random.Range(0, longitudLetrasTotales);
         for (int i = 0; i < huecoModificandose; i++)
         {
-            if (potencialNumeroEnos == numeroReorganizado[i])
+            if (potencialNumero == numeroReorganizado[i])
             {
                 // On a collision, the candidate steps down by one (wrapping to the end) and the
                 // scan restarts from 0 via i = -1. Since j is below the length, a free index
                 // always exists, so the loop ends.
-                potencialNumeroEnos--;
-                if (potencialNumeroEnos < 0)
+                potencialNumero--;
+                if (potencialNumero < 0)
                 {
-                    potencialNumeroEnos = longitudLetrasTotales - 1;
+                    potencialNumero = longitudLetrasTotales - 1;
                 }
                 i = -1;
             }
@@ -1439,7 +1439,7 @@ public class Juego : MonoBehaviour
             {
                 if (i == huecoModificandose - 1)
                 {
-                    numeroReorganizado[huecoModificandose] = potencialNumeroEnos;
+                    numeroReorganizado[huecoModificandose] = potencialNumero;
                     break;
                 }
                 else
@@ -1518,7 +1518,7 @@ public class Juego : MonoBehaviour
 
     void AutoPasarNivel()
     {
-        int temp = imagenActual;
+        int imagenAnterior = imagenActual;
         for (int i = 0; i < botonesNiveles.Length; i++)
         {
             // Searches forward with wrap-around for the next unsolved image. For example, from 28
@@ -1528,7 +1528,7 @@ public class Juego : MonoBehaviour
             {
                 EntrarAlNivel(target);
                 // The swipe goes left when the search wrapped to a lower index.
-                SwipeCambioImagenGrande((target > temp));
+                SwipeCambioImagenGrande(target > imagenAnterior);
                 break;
             }
         }
@@ -1662,23 +1662,23 @@ public class Juego : MonoBehaviour
                     // A random starting slot is chosen, then the search moves forward with
                     // wrap-around to the next unhinted letter. quedanPistasPorResolver guarantees
                     // one exists.
-                    int volatil = UnityEngine.Random.Range(0, huecoLetraSinEspacios.Length);
+                    int posicionPista = UnityEngine.Random.Range(0, huecoLetraSinEspacios.Length);
 
                     while (primeroActivo == false)
                     {
-                        if (huecoLetraSinEspacios[volatil].enabled == false)
+                        if (huecoLetraSinEspacios[posicionPista].enabled == false)
                         {
-                            huecoLetraSinEspacios[volatil].enabled = true;
+                            huecoLetraSinEspacios[posicionPista].enabled = true;
                             primeroActivo = true;
                             SFXPista.Play();
                         }
                         else
                         {
-                            volatil++;
+                            posicionPista++;
 
-                            if (volatil >= huecoLetraSinEspacios.Length)
+                            if (posicionPista >= huecoLetraSinEspacios.Length)
                             {
-                                volatil = 0;
+                                posicionPista = 0;
                             }
                         }
                     }
@@ -2348,15 +2348,15 @@ public class Juego : MonoBehaviour
 
         for (int i = 0; i < array.GetLength(0); i++)
         {
-            int secondArrayLeght = array.GetLength(1);
-            for (int j = secondArrayLeght - 1; j > 0; j--)
+            int secondArrayLength = array.GetLength(1);
+            for (int j = secondArrayLength - 1; j > 0; j--)
             {
                 // Next's upper bound is exclusive, so k is always below j. Every position swaps
                 // with an earlier one, never with itself.
                 int k = rnd.Next(0, j);
-                UnityEngine.Object tempArray2 = array[i, k];
+                UnityEngine.Object temp = array[i, k];
                 array[i, k] = array[i, j];
-                array[i, j] = tempArray2;
+                array[i, j] = temp;
             }
         }
         return array;

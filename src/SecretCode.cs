@@ -88,12 +88,12 @@ public class SecretCode : MonoBehaviour {
                 // The code is marked redeemed here, before the hints are handed out in
                 // CerrarVerificacion.
                 PlayerPrefs.SetInt(inputText.text.ToUpper(), 1);
-                int numForegin = listaTextos.IndexOf(inputText.text.ToUpper());
+                int indiceCodigo = listaTextos.IndexOf(inputText.text.ToUpper());
                 // "*1" in the localized message is replaced by the reward count.
-                conclusionVerifiedTexto.text = gameData.pistasRecibidasPorCodigo.Replace("*1", listaRewards[numForegin].ToString());
-                pistasARegalar = listaRewards[numForegin];
+                conclusionVerifiedTexto.text = gameData.pistasRecibidasPorCodigo.Replace("*1", listaRewards[indiceCodigo].ToString());
+                pistasARegalar = listaRewards[indiceCodigo];
 
-                GetComponent<Analiticas>().RedeemedCode(listaTextos[numForegin]);
+                GetComponent<Analiticas>().RedeemedCode(listaTextos[indiceCodigo]);
             } else {
                 sfxWrong.Play();
             }
