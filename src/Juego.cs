@@ -1322,7 +1322,6 @@ public class Juego : MonoBehaviour
             huecoLetraDisponible[i].transform.localScale = Vector3.one * 1.2f;
             huecoLetraDisponible[i].transform.parent.transform.rotation = Quaternion.Euler(Vector3.back * 10f);
 
-            Color colorTemp = huecoLetraDisponible[i].color;
             yield return new WaitForSeconds(0.03f);
             huecoLetraDisponible[i].color = colorRojo;
             huecoLetraDisponible[i].transform.localScale = Vector3.one;
@@ -1845,7 +1844,6 @@ public class Juego : MonoBehaviour
     void CheckForPackCompleted()
     {
         bool packCompletado = true;
-        bool primerVezPack = true;
 
         // The pack-complete bonus is skipped on the final star because the game ends there.
         if (cantidadEstrellasTotales < maximoEstrellasTotales)
@@ -2317,7 +2315,6 @@ public class Juego : MonoBehaviour
             shuffled[i] = i;
         }
 
-        System.Random rnd = new System.Random(1);
         for (int i = shuffled.Length, j = 0; j < i; j++)
         {
             // Fills shuffled with a rotation by one. For example, 30 slots give 1, 2, ..., 29, 0.
