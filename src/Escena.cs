@@ -91,7 +91,7 @@ public static class Escena
         // PANELES GENERALES: 0 título, 1 packs, 2 grid del pack, 3 nivel, 4 barra superior
         juego.panelGeneral = new RectTransform[5];
         string[] nombresPanel = { "panelTitulo", "panelPacks", "panelGrid", "panelNivel", "panelSuperior" };
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < juego.panelGeneral.Length; i++)
         {
             juego.panelGeneral[i] = (RectTransform)Nuevo(nombresPanel[i], canvas, i == 0).transform;
         }
@@ -221,8 +221,8 @@ public static class Escena
 
         // GRID DEL PACK
         juego.botonesNiveles = new Image[30];
-        juego.estrellasNiveles = new GameObject[30];
-        for (int i = 0; i < 30; i++)
+        juego.estrellasNiveles = new GameObject[juego.botonesNiveles.Length];
+        for (int i = 0; i < juego.botonesNiveles.Length; i++)
         {
             int numeroImagen = i;
             Button botonNivel = Boton("nivel" + i, grid, () => juego.EntrarAlNivel(numeroImagen));
@@ -233,7 +233,7 @@ public static class Escena
         // NIVEL
         juego.imagenGrandeParaJugar = Boton("imagenGrandeParaJugar", nivel, juego.ZoomInImage).GetComponent<Image>();
         juego.imagenGrandeTransicion = new RectTransform[2];
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < juego.imagenGrandeTransicion.Length; i++)
         {
             juego.imagenGrandeTransicion[i] = (RectTransform)Imagen("imagenGrandeTransicion" + i, nivel, false).transform;
         }
@@ -245,7 +245,7 @@ public static class Escena
 
         // 27 huecos en 3 filas de 9: cada hueco es un botón con letraPista de hijo 0 y huecoLetra de hijo 1
         juego.huecoLetra = new Text[27];
-        juego.letraPista = new Text[27];
+        juego.letraPista = new Text[juego.huecoLetra.Length];
         juego.objetoGuion = new RectTransform[2];
         for (int fila = 0; fila < 3; fila++)
         {
@@ -263,7 +263,7 @@ public static class Escena
             if (fila < 2) juego.objetoGuion[fila] = (RectTransform)Imagen("objetoGuion" + fila, filaHuecos, false).transform;
         }
         juego.letrasElegibles = new Text[21];
-        for (int i = 0; i < 21; i++)
+        for (int i = 0; i < juego.letrasElegibles.Length; i++)
         {
             juego.letrasElegibles[i] = BotonConTexto("letra" + i, "letrasElegibles" + i, nivel, juego.PulsaTecla);
         }
