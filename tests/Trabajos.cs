@@ -4,13 +4,13 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One short test a job of shared/JOBS.md, played from the start through the scene's buttons.</summary>
+/// <summary>One short test a job of the game, played from the start through the scene's buttons.</summary>
 public class Trabajos : Partida
 {
     static readonly Color Verde = new Color(0.4f, 0.76f, 0.37f), Gris = new Color(0.62f, 0.62f, 0.62f);
 
     [Fact]
-    public void J1_LaunchFillsTextsLoadsImagesAndRequestsAds()
+    public void LaunchFillsTextsLoadsImagesAndRequestsAds()
     {
         Arrancar("es_ES.UTF-8");
 
@@ -30,7 +30,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J2_ChosenLanguageChangesTextsAndPersists()
+    public void ChosenLanguageChangesTextsAndPersists()
     {
         Arrancar();
         Tap("botonOpciones");
@@ -51,7 +51,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J3_ScreensChangeByButtonsAndTheBackKey()
+    public void ScreensChangeByButtonsAndTheBackKey()
     {
         Arrancar();
         AbrirNivel(0, 3);
@@ -72,7 +72,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J4_PacksUnlockByTotalStars()
+    public void PacksUnlockByTotalStars()
     {
         foreach (string imagen in Imagenes.Take(10)) Guardar(imagen, 1);
         Arrancar();
@@ -92,7 +92,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J5_SolvingSavesTheStarAndMovesOn()
+    public void SolvingSavesTheStarAndMovesOn()
     {
         Arrancar();
         AbrirNivel(0, 0);
@@ -111,7 +111,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J6_HintRevealsALetterAndIsKeptOnReentry()
+    public void HintRevealsALetterAndIsKeptOnReentry()
     {
         Arrancar();
         AbrirNivel(0, 0);
@@ -129,7 +129,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J6_WithNoHintsLeftTheAdPopupIsOffered()
+    public void WithNoHintsLeftTheAdPopupIsOffered()
     {
         Guardar("cantidadPistasRestantes", 0);
         Arrancar();
@@ -145,7 +145,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J7_ZoomShowsTheLevelCodeThenTheDescriptionByVideoOrSolving()
+    public void ZoomShowsTheLevelCodeThenTheDescriptionByVideoOrSolving()
     {
         Arrancar("es_ES.UTF-8");
         Esperar(1.5f);
@@ -165,7 +165,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J8_FreeHintVideoAndPackCostReductionKeptAcrossLaunches()
+    public void FreeHintVideoAndPackCostReductionKeptAcrossLaunches()
     {
         Arrancar();
         Tap("botonStart");
@@ -189,7 +189,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J9_InterstitialEvery420sDestroyedAfter60sAndBannerRaisesTheCamera()
+    public void InterstitialEvery420sDestroyedAfter60sAndBannerRaisesTheCamera()
     {
         Arrancar();
         Esperar(0.5f);
@@ -209,7 +209,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J10_RatePromptAfter12SolvesShareAndEmail()
+    public void RatePromptAfter12SolvesShareAndEmail()
     {
         Arrancar();
         Tap("botonRate");
@@ -237,7 +237,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J11_NicknameThenTheLastStarPublishesTheScoreOnce()
+    public void NicknameThenTheLastStarPublishesTheScoreOnce()
     {
         foreach (string imagen in Imagenes.Take(479)) Guardar(imagen, 1);
         Guardar("tiempoTotal", 135);
@@ -265,7 +265,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J12_DownloadedCodeGivesItsHints()
+    public void DownloadedCodeGivesItsHints()
     {
         Arrancar();
         Esperar(0.5f);
@@ -280,7 +280,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J13_LevelsSolvedInTheOldVersionAreMarked()
+    public void LevelsSolvedInTheOldVersionAreMarked()
     {
         Guardar("savesEstrellasGrid0x17", 1);
         Arrancar();
@@ -291,7 +291,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J14_LetterPiecesDragDuplicateAndTrash()
+    public void LetterPiecesDragDuplicateAndTrash()
     {
         Arrancar();
         Esperar(0.2f);
@@ -332,7 +332,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J15_PlayTimeTicksEvery30sAndIsKept()
+    public void PlayTimeTicksEvery30sAndIsKept()
     {
         Motor.Reiniciar();
         PlayerPrefs.SetString("Nickname", "ANA");
@@ -347,7 +347,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J16_AnalyticsEventsAreSent()
+    public void AnalyticsEventsAreSent()
     {
         Arrancar();
         Esperar(1.5f);
@@ -365,7 +365,7 @@ public class Trabajos : Partida
     }
 
     [Fact]
-    public void J17_PreviousNextAndTheSlideAfterSolving()
+    public void PreviousNextAndTheSlideAfterSolving()
     {
         Arrancar();
         AbrirNivel(0, 0);
