@@ -60,7 +60,7 @@ public static class Escena
 
     public static GameObject Construir()
     {
-        Nuevo("Main Camera", null).AddComponent<Camera>();
+        Nuevo("Main Camera", null).AddComponent<Camera>().transform.position = new Vector3(0f, 0f, -100f);
         Transform canvas = Nuevo("Canvas", null).transform;
 
         GameObject principal = Nuevo("GameController", null);

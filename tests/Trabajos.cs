@@ -329,6 +329,14 @@ public class Trabajos : Partida
         Vector3 entre = Camera.main.WorldToScreenPoint(toy.listaLetras[0].position * 0.4f + toy.listaLetras[3].position * 0.6f);
         for (int i = 0; i < 2; i++) { Motor.RatonAbajo(entre.x, entre.y); Motor.RatonArriba(); }
         Assert.Equal(5, toy.listaLetras.Count);
+
+        // The copy, too, goes into the bin.
+        Esperar(0.5f);
+        Vector3 copia = Camera.main.WorldToScreenPoint(toy.listaLetras[4].position);
+        Motor.RatonAbajo(copia.x, copia.y);
+        Motor.RatonMover(bin.x, bin.y);
+        Motor.RatonArriba();
+        Assert.Equal(4, toy.listaLetras.Count);
     }
 
     [Fact]
